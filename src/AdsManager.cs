@@ -166,9 +166,9 @@ public class AdsManager : ReadXML
 
     public void AddCoins(int addCoins, bool showToast = false)
     {
-        int coinsHave = PlayerPrefs.GetInt("CoinsHave", 0);
+        int coinsHave = PlayerPrefs.GetInt(MyGamePrefs.TotalCoins, 0);
         coinsHave = coinsHave + addCoins;
-        PlayerPrefs.SetInt("CoinsHave", coinsHave);
+        PlayerPrefs.SetInt(MyGamePrefs.TotalCoins, coinsHave);
         if (showToast && addCoins > 0)
         {
             ShowToast(addCoins + " Coins added successfully");
@@ -255,7 +255,11 @@ public class AdsManager : ReadXML
         if(!IsShared)
         {
             AddCoins(shareBonus);
-            UpgradeManager.myScript.OnBFBConnectSuccess();
+            PlayerPrefs.SetString("SharedAlready", "Done");
+            if (UpgradeManager.myScript)
+            {
+                UpgradeManager.myScript.OnBFBConnectSuccess();
+            }
         }
         
     }

@@ -34,7 +34,7 @@ public class BtnAct_AdsRelated : MonoBehaviour
 	}
 	public void Call_Share()
 	{
-
+		AdsManager.Instance.ShowShareDialog();
 	}
 	public void Call_MoreGames()
     {
@@ -65,8 +65,7 @@ public class BtnAct_AdsRelated : MonoBehaviour
 	}
 	public void Call_Promo()
 	{
-		
-
+		AdsManager.Instance.ShowPromoPopup();
 	}
 	public void Puchase_Check(int Count)
     {

@@ -282,6 +282,8 @@ public class GameManager : MonoBehaviour {
 		AlphaBG.GetComponent<AlphaScript> ().AlphFade ();
 
 		iTween.ScaleTo (PopUp_LevelTarget.gameObject, iTween.Hash ("x", 0, "y", 0, "time", 0.0f, "delay", 0, "easetype", iTween.EaseType.easeOutElastic));
+
+		GameStart ();
 	}
 
 	public void Load_ArcadeMode()

@@ -20,6 +20,9 @@ public class MyGamePrefs : MonoBehaviour
 	public static string Unlckd_Levels = "Unlckd_LevelsA";
 	public static string Unlckd_Arrows = "Unlckd_ArrowsB";
 	public static string Unlckd_Bows = "Unlckd_BowsC";
+	public static string Unlckd_Chars = "Unlckd_CharsA";
+
+	public static string DownloadedGames = "DownloadedGamesA";
 
 	/// <summary>
 	/// Index i is the key for level i+1, so valid indices run 0 to 39.

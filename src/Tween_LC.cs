@@ -113,9 +113,10 @@ public class Tween_LC : MonoBehaviour {
 						iTween.ScaleTo(im_Stars[0].gameObject, iTween.Hash( "x",1,"y",1,"time",0.8f,"delay",1f,"easetype",iTween.EaseType.easeOutElastic));
 						iTween.ScaleTo(im_Stars[1].gameObject, iTween.Hash( "x",1,"y",1,"time",0.8f,"delay",1.25f,"easetype",iTween.EaseType.easeOutElastic));
 
-						// This overwrites the stored value with 2 even if the level earned 3 stars
-						// before.
+						// A stored 3 is kept: the level list shows the best result.
+						if(PlayerPrefs.GetInt(MyGamePrefs.LevelStars[PlayerPrefs.GetInt(MyGamePrefs.SelectedLevel) - 1]) < 2) {
 						PlayerPrefs.SetInt (MyGamePrefs.LevelStars [PlayerPrefs.GetInt(MyGamePrefs.SelectedLevel) - 1], 2);
+						}
 				}
 		
 	}

@@ -28,7 +28,7 @@ public class Tween_Upgrade : MonoBehaviour {
 	}
 	void Start () {
 		// Reads the stored count at Start; CallSetPos uses whatever value is here at that moment.
-		UnlockedLvlNumbr = PlayerPrefs.GetInt (MyGamePrefs.Unlckd_Bows);
+		UnlockedLvlNumbr = PlayerPrefs.GetInt (MyGamePrefs.Unlckd_Levels);
 	}
 	
 	void Update () {
@@ -73,7 +73,6 @@ public class Tween_Upgrade : MonoBehaviour {
 		// Maps the unlocked level onto a page of 10 scroll positions; level 1 gives 0, level 5
 		// gives 4/9 ≈ 0.44, level 10 gives 1.
 		int num=(UnlockedLvlNumbr - 1) % 10;
-		// Level 0 gives -1 % 10 = -1 in C#, so the value here would be -1/9.
 		float value=(float)(num/9f);
 		// Animates the scroll value from 0 through UpdateScrollVal, which iTween finds by name, so
 		// that method's name must not change.
