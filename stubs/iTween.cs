@@ -119,7 +119,7 @@ public class iTween : MonoBehaviour
 	void Step(float deltaTime)
 	{
 		elapsed += deltaTime;
-		float t = duration <= 0f ? 1f : Mathf.Clamp01(elapsed / duration);
+		float t = elapsed + 0.0001f >= duration ? 1f : elapsed / duration;
 		Vector3 value = new Vector3(from.x + (to.x - from.x) * t, from.y + (to.y - from.y) * t, from.z + (to.z - from.z) * t);
 		if (kind == "punch")
 			value.x += (float)Math.Sin(Math.PI * t) * Number("x", 0f, args);

@@ -187,7 +187,7 @@ public class AdsTests : GameTest
 	}
 
 	[Fact]
-	public void InstallCountIsSentOnceAndRetriedWhenOffline()
+	public async Task InstallCountIsSentOnceAndRetriedWhenOffline()
 	{
 		AdsManager ads = Ads();
 		Assert.Contains("Download count couldn't be increased", Log());
@@ -208,7 +208,7 @@ public class AdsTests : GameTest
 			}
 		});
 		ads = Ads();
-		Assert.StartsWith("GET http://installs.example/gamedownload/installcount.php?gamesid=" + Application.identifier + " ", request.Result);
+		Assert.StartsWith("GET http://installs.example/gamedownload/installcount.php?gamesid=" + Application.identifier + " ", await request);
 		Assert.Contains("Download count increased Successfully", Log());
 		UnityEngine.Object.Destroy(ads.gameObject);
 		Engine.Run(0.1f);

@@ -83,13 +83,19 @@ public abstract class GameTest : IDisposable
 		Engine.Run(0.1f);
 	}
 
-	// A tap on the screen fires; the arrow then hits the target.
-	protected static void Shoot(GameObject target)
+	// A tap on the screen, which fires an arrow where one may be fired.
+	protected static void Fire()
 	{
 		Engine.Touch(new Vector3(640, 360, 0));
 		Engine.Run(0.04f);
 		Engine.Release();
 		Engine.Run(0.04f);
+	}
+
+	// A shot whose arrow hits the target.
+	protected static void Shoot(GameObject target)
+	{
+		Fire();
 		Engine.Collide(ArrowStuck.myScript.gameObject, target);
 		Engine.Run(0.04f);
 	}

@@ -78,8 +78,12 @@ public class LevelTests : GameTest
 		Ads();
 		GameManager game = Level(1, 1);
 		Play();
-		for (int i = 0; i < 4; i++)
+		for (int i = 0; i < 3; i++)
 			Shoot(Wall);
+		Fire();
+		Fire();
+		Assert.Equal(4, game.Arrows_Shooted);
+		Engine.Collide(ArrowStuck.myScript.gameObject, Wall);
 		Engine.Run(1f);
 		Assert.Equal(1, Scale(Tween_LF.myScript.Panel_ArrowVideo));
 		Shoot(LevelApples.myScript.Apples[0]);

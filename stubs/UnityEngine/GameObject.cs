@@ -80,9 +80,10 @@ namespace UnityEngine
 			return null;
 		}
 
+		// Only objects active in the scene are searched, as in the engine.
 		public T GetComponentInChildren<T>() where T : class
 		{
-			T found = GetComponent<T>();
+			T found = activeInHierarchy ? GetComponent<T>() : null;
 			foreach (Transform child in transform.children)
 				if (found == null)
 					found = child.gameObject.GetComponentInChildren<T>();
