@@ -28,7 +28,7 @@ public class AlphaScript : MonoBehaviour {
 		image.color = color;
 		if (color.a == AlphaValue) {
 			Is_Fading = false;
-			if (IsNeedImageFalse && AlphaValue == 0) {
+			if (IsNeedImageFalse) {
 				gameObject.SetActive (false);
 			}
 		}

@@ -42,7 +42,7 @@ namespace UnityEngine
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
 		{
 			GameObject source = original as GameObject ?? ((Component)(Object)original).gameObject;
-			Dictionary<object, object> copies = new Dictionary<object, object>();
+			Dictionary<object, object> copies = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
 			GameObject copy = Copy(source, null, copies);
 			foreach (object clone in copies.Values)
 				if (clone is Component component)
