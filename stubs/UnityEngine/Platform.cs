@@ -95,6 +95,8 @@ namespace UnityEngine
 		}
 	}
 
+	// A real HTTP GET; a coroutine that yields it goes on once the answer is in, the frame
+	// waiting for it.
 	public sealed class WWW
 	{
 		readonly Task<string> request;
