@@ -6,7 +6,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using UnityEngine.UI;
 
 public class iTween : MonoBehaviour
 {

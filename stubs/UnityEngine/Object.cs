@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine's UnityEngine.Object: names, copies, destruction and lookup of the
 // objects in the running scene, with the engine's null and bool rules for destroyed objects.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 
