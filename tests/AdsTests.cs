@@ -133,6 +133,22 @@ public class AdsTests : GameTest
 	}
 
 	[Fact]
+	public void ShareOnTheLevelCompleteScreenPays()
+	{
+		UpgradeManager.myScript = null;
+		Ads();
+		Level(1, 2);
+		Play();
+		foreach (GameObject apple in LevelApples.myScript.Apples)
+			Shoot(apple);
+		Engine.Run(5f);
+		Assert.Contains("Dialog: " + AdsManager.Instance.shareMessage, Log());
+		CaltaVoLibHandler.Instance.Answer("yes");
+		Assert.True(AdsManager.Instance.IsShared);
+		Assert.Equal(400, PlayerPrefs.GetInt(MyGamePrefs.TotalCoins));
+	}
+
+	[Fact]
 	public void PromoCodesAndPackPrices()
 	{
 		Open(Scenes.MainMenu);
