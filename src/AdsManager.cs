@@ -574,7 +574,7 @@ public class AdsManager : ReadXML
 
         if (UpgradeManager.myScript != null)
         {
-            string bowString = UpgradeManager.myScript.watchSuccess();
+            UpgradeManager.myScript.watchSuccess();
         }
     }
 }

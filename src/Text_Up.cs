@@ -72,7 +72,7 @@ public class Text_Up : MonoBehaviour {
 		{
 			// GUIText is positioned in viewport space, so the world position is converted before
 			// spawning.
-			Clone = Instantiate(MainText, Camera.main.WorldToViewportPoint(Pos), Quaternion.identity)as GameObject;
+			Clone = Instantiate(MainText, Camera.main.WorldToViewportPoint(Pos), Quaternion.identity);
 			Clone.gameObject.SetActive(true);
 			Clone.GetComponent<GUIText>().text = "+1";
 			// At 700 px wide the font size is 20.
@@ -84,7 +84,7 @@ public class Text_Up : MonoBehaviour {
 	{
 		if(Text_Source != null)
 		{
-			Clone2 = Instantiate(MainText2, Camera.main.WorldToViewportPoint(Pos), Quaternion.identity)as GameObject;
+			Clone2 = Instantiate(MainText2, Camera.main.WorldToViewportPoint(Pos), Quaternion.identity);
 			Clone2.gameObject.SetActive(true);
 			Clone2.GetComponent<GUIText>().text = "+1";
 			Clone2.GetComponent<GUIText>().fontSize = Screen.width / 35;

@@ -83,7 +83,7 @@ public class Tween_LS1 : MonoBehaviour {
 		int level_num = (UnlockedLvlNumbr - 1) % 10;
 
 		// Dividing by 9 maps the slots 0 to 9 onto the scrollbar's 0 to 1 range.
-		float valToUpdate = (float)level_num / (float)9;
+		float valToUpdate = level_num / 9f;
 		
 		// iTween calls UpdateScrollVal by name through onupdate, so renaming that method breaks
 		// this.

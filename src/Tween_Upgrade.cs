@@ -73,7 +73,7 @@ public class Tween_Upgrade : MonoBehaviour {
 		// Maps the unlocked level onto a page of 10 scroll positions; level 1 gives 0, level 5
 		// gives 4/9 ≈ 0.44, level 10 gives 1.
 		int num=(UnlockedLvlNumbr - 1) % 10;
-		float value=(float)(num/9f);
+		float value=num/9f;
 		// Animates the scroll value from 0 through UpdateScrollVal, which iTween finds by name, so
 		// that method's name must not change.
 		iTween.ValueTo (this.gameObject, iTween.Hash("from",0f,"to",value,"onupdate","UpdateScrollVal"));
