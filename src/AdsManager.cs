@@ -114,7 +114,7 @@ public class AdsManager : ReadXML
         }
         else if (productId == productIds[5].id)
         {
-            PlayerPrefs.SetInt(MyGamePrefs.Unlckd_Levels, 20);
+            PlayerPrefs.SetInt(MyGamePrefs.Unlckd_Levels, Tween_LS1.TOTAL_LEVELS);
         }
         else if (productId == productIds[6].id)
         {
@@ -123,7 +123,7 @@ public class AdsManager : ReadXML
         else if (productId == productIds[7].id)
         {
             PlayerPrefs.SetString(MyGamePrefs.Unlckd_Bows, "11111");
-            PlayerPrefs.SetInt(MyGamePrefs.Unlckd_Levels, 20);
+            PlayerPrefs.SetInt(MyGamePrefs.Unlckd_Levels, Tween_LS1.TOTAL_LEVELS);
         }
 
         PurchasedNoAds();

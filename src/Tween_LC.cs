@@ -49,7 +49,7 @@ public class Tween_LC : MonoBehaviour {
 		iTween.ScaleTo(Btn_Share.gameObject, iTween.Hash( "x",1,"y",1,"time",0.5f,"islocal",true,"delay",2f + FadeMaster._instance.GetTime ,"easetype",iTween.EaseType.spring));
 		// Past 20 unlocked levels there is no next level, so the Next button is hidden rather than
 		// animated.
-		if(PlayerPrefs.GetInt(MyGamePrefs.Unlckd_Levels) > (20)){
+		if(PlayerPrefs.GetInt(MyGamePrefs.Unlckd_Levels) > Tween_LS1.TOTAL_LEVELS){
 			Btn_Next.SetActive(false);
 		}
 		else{
