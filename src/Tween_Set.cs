@@ -17,8 +17,7 @@ public class Tween_Set : MonoBehaviour {
 
 	void Awake (){
 		myScript = this;
-		// Set_In depends on this zero start; the scale-up at line 232 has nothing to grow from
-		// otherwise.
+		// Set_In depends on this zero start; its scale-up has nothing to grow from otherwise.
 		transform.localScale = new Vector3(0,0,0);
 	}
 	

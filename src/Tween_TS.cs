@@ -31,9 +31,8 @@ public class Tween_TS : MonoBehaviour {
         iTween.ScaleTo(NextBtn, iTween.Hash("x", 1.0003575f, "y", 1.0003575f, "z", 1f, "time", 1.0f, "delay", 0.8f + FadeMaster._instance.GetTime, "easetype", iTween.EaseType.easeOutCirc));
         iTween.ScaleTo(PrevBtn, iTween.Hash("x", 1.0003575f, "y", 1.0003575f, "z", 1f, "time", 1.0f, "delay", 0.8f + FadeMaster._instance.GetTime, "easetype", iTween.EaseType.easeOutCirc));
        
-        // Assigning the count to itself, then calling CheckTheme and SetThemeNames 0.5 s later,
-        // refreshes the theme view each time the screen opens.
-        ThemeSelManager.myScript.CurrentThemeCount = ThemeSelManager.myScript.CurrentThemeCount;
+        // CheckTheme, then SetThemeNames 0.5 s later, refresh the theme view each time the screen
+        // opens.
         ThemeSelManager.myScript.CheckTheme();
         ThemeSelManager.myScript.Invoke("SetThemeNames", 0.5f);
     }
